@@ -48,12 +48,12 @@ public class FireCountScript : MonoBehaviour
                 
             }
         }
-        ckill.text = birdkilled.ToString();
-        cmiss.text = misfires.ToString();
-      
         // Misses are derived: every shot that did not kill. The win and loss checks below run
         // every frame, even while paused.
         misfires = totalfires - birdkilled;
+        ckill.text = birdkilled.ToString();
+        cmiss.text = misfires.ToString();
+      
         if (birdkilled >= maxbirdkilled)
         {
             transform.GetComponent<GAMEStates>().iscomplete();
