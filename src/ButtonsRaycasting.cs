@@ -24,7 +24,7 @@ public class ButtonsRaycasting : MonoBehaviour
         Chartboost.cacheInterstitial(CBLocation.Default); Chartboost.showInterstitial(CBLocation.Default); Chartboost.cacheMoreApps(CBLocation.Default);
         s = new Vector3(0.1f, 0.1f, 0);
         // GunHanddle must be on this same GameObject, or the gunchange and zoom taps fail.
-        gunHanddle = (GunHanddle)GetComponent(typeof(GunHanddle));
+        gunHanddle = GetComponent<GunHanddle>();
         
         Ads_Manager.ADMOB_INT_REQUEST();
 

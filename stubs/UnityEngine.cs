@@ -43,7 +43,6 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         internal IEnumerable<MonoBehaviour> behaviours => components.OfType<MonoBehaviour>();
         public static GameObject Find(string name) => PlayerLoop.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
@@ -55,7 +54,6 @@ namespace UnityEngine
         public string name => gameObject.name;
         public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
     }
 
     public class Transform : Component
