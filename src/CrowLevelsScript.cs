@@ -13,8 +13,8 @@ public class CrowLevelsScript : MonoBehaviour
     {
         // "oplc" is the highest unlocked index. A missing key reads as 0, so the first level is
         // always open. The value must stay below levels.Length.
-        int a = PlayerPrefs.GetInt("oplc");
-        for (int i = 0; i <= a; i++)
+        int lastUnlocked = PlayerPrefs.GetInt("oplc");
+        for (int i = 0; i <= lastUnlocked; i++)
         {
             levels[i].GetComponent<SpriteRenderer>().color = Color.white;
             levels[i].GetComponent<BoxCollider>().enabled = true;
@@ -59,12 +59,12 @@ public class CrowLevelsScript : MonoBehaviour
 
         
     }
-    void ButtonSelector(string go,bool a)
+    void ButtonSelector(string buttonName,bool pressed)
     {
         // Find returns the first object with this name, so button names must be unique in the
         // scene.
-        SpriteRenderer sp = GameObject.Find(go).GetComponent<SpriteRenderer>();
-        if (a)
+        SpriteRenderer sp = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+        if (pressed)
         {
             sp.color = Color.gray;
         }

@@ -15,10 +15,10 @@ public class EagleLevelsScript : MonoBehaviour
             PlayerPrefs.SetInt("ople", 10);
             PlayerPrefs.SetInt("a", 1);
         }
-        int a = PlayerPrefs.GetInt("ople");
+        int lastUnlocked = PlayerPrefs.GetInt("ople");
         // Saved indices start at 10 and map to levels[i - 10]. For example, ople = 12 unlocks
         // levels[0] through levels[2]. ople must stay below 10 + levels.Length.
-        for (int i = 10; i <= a; i++)
+        for (int i = 10; i <= lastUnlocked; i++)
         {
             levels[i - 10].GetComponent<SpriteRenderer>().color = Color.white;
             levels[i - 10].GetComponent<BoxCollider>().enabled = true;
@@ -68,10 +68,10 @@ public class EagleLevelsScript : MonoBehaviour
 
         
     }
-    void ButtonSelector(string go, bool a)
+    void ButtonSelector(string buttonName, bool pressed)
     {
-        SpriteRenderer sp = GameObject.Find(go).GetComponent<SpriteRenderer>();
-        if (a)
+        SpriteRenderer sp = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+        if (pressed)
         {
             sp.color = Color.gray;
         }

@@ -13,10 +13,10 @@ public class GAMEStates : MonoBehaviour
     // The level-select screens' numbering: crow levels are 0-9 and eagle levels 10-19.
     public int levelno;
 
-    public void ispause(bool a)
+    public void ispause(bool paused)
     {
-        pausepanel.SetActive(a);
-        ispauseActive = a;
+        pausepanel.SetActive(paused);
+        ispauseActive = paused;
     }
 
     public void isfailed()

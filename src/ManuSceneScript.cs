@@ -47,10 +47,10 @@ public class ManuSceneScript : MonoBehaviour
             }
         }
     }
-    void ButtonSelector(string go, bool a)
+    void ButtonSelector(string buttonName, bool pressed)
     {
-        SpriteRenderer sp = GameObject.Find(go).GetComponent<SpriteRenderer>();
-        if (a)
+        SpriteRenderer sp = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+        if (pressed)
         {
             sp.color = Color.gray;
         }

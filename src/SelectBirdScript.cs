@@ -85,17 +85,17 @@ public class SelectBirdScript : MonoBehaviour {
 		}
 	
 	}
-	void ButtonSelector(string go,bool a)
+	void ButtonSelector(string buttonName,bool pressed)
 	{
 		// The collider name must match a scene object with a SpriteRenderer, or this throws.
-		SpriteRenderer temp=GameObject.Find(go).GetComponent<SpriteRenderer>();
-		if(a==true)
+		SpriteRenderer sp=GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+		if(pressed)
 		{
-			temp.color=Color.gray;
+			sp.color=Color.gray;
 		}
 		else
 		{
-			temp.color=Color.white;
+			sp.color=Color.white;
 		}
 	}
 
