@@ -32,10 +32,6 @@ public class EagleLevelsScript : MonoBehaviour
         {
             Application.LoadLevel("ManuScene");
         }
-        if (Input.GetKeyDown(KeyCode.Escape))
-        {
-            Application.LoadLevel("ManuScene");
-        }
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         if (Physics.Raycast(ray, out hit))
         {
